@@ -1,12 +1,10 @@
 using System.Windows;
 using Microsoft.Phone.Controls;
-using Microsoft.Phone.Info;
 
 using System.Xml.Serialization;
 
 using System.Windows.Input;
 using System.Windows.Media;
-using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 
 namespace zaizaisuixinban
