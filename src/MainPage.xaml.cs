@@ -61,13 +61,13 @@ namespace zaizaisuixinban
                 Line li = new Line();
                 // If colour matches none of the four names, Stroke is never set on this line.
                 if (colour == "blue")
-                    li.Stroke = new System.Windows.Media.SolidColorBrush(Color.FromArgb(255, 41, 159, 227));
+                    li.Stroke = new SolidColorBrush(Color.FromArgb(255, 41, 159, 227));
                 else if (colour == "yellow")
-                    li.Stroke = new System.Windows.Media.SolidColorBrush(Color.FromArgb(255, 226, 228, 43));
+                    li.Stroke = new SolidColorBrush(Color.FromArgb(255, 226, 228, 43));
                 else if (colour == "black")
-                    li.Stroke = new System.Windows.Media.SolidColorBrush(Color.FromArgb(255, 42, 42, 42));
+                    li.Stroke = new SolidColorBrush(Color.FromArgb(255, 42, 42, 42));
                 else if (colour == "pink")
-                    li.Stroke = new System.Windows.Media.SolidColorBrush(Color.FromArgb(255, 228, 29, 180));
+                    li.Stroke = new SolidColorBrush(Color.FromArgb(255, 228, 29, 180));
                 li.X1 = point.X;
                 li.Y1 = point.Y;
                 li.X2 = old_point.X;
