@@ -46,10 +46,9 @@ namespace zaizaisuixinban
         //选择颜色方法
         private  void selectColor(object sender, MouseButtonEventArgs e)
         {
-            Ellipse ella = sender as Ellipse;
             // The swatch's x:Name is the colour key, so it must match one of the names FingerMove
             // tests for.
-            colour = ella.Name;
+            colour = ((Ellipse)sender).Name;
         }
         
         //画直线
