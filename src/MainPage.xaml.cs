@@ -80,9 +80,8 @@ namespace zaizaisuixinban
                 // three give 0.875.
                 li.Opacity = 0.5;
                 paint.Children.Add(li);
-                // The next segment then starts where this one ended.
-                old_point = point;
             }
+            // The next segment then starts where this one ended.
             old_point = point;
         }
 
