@@ -1,7 +1,5 @@
 using System.Diagnostics;
-using System.Resources;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Navigation;
 using Microsoft.Phone.Controls;
 using Microsoft.Phone.Shell;

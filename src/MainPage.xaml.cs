@@ -1,8 +1,6 @@
 using System.Windows;
 using Microsoft.Phone.Controls;
 
-using System.Xml.Serialization;
-
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Shapes;
